@@ -52,4 +52,33 @@ namespace CybeDex.Persona.Native {
             Label = Score >= 80 && mismatch == 0 ? "Strong Fit" : (Score >= 55 ? "Partial Fit" : (mismatch > fit ? "Mismatch" : "Needs Review"));
         }
     }
+
+    internal static class Program {
+        [STAThread]
+        static void Main() {
+            var form = new Form { Text = "Persona Fit" };
+            var grid = new DataGridView { Dock = DockStyle.Fill };
+            var summaryLabel = new Label { Dock = DockStyle.Bottom };
+            foreach (string column in new[] { "Area", "Signal", "Observed", "Expected", "Status" }) grid.Columns.Add(column, column);
+            EventHandler update = (sender, e) => {
+                int count = 0, fit = 0, mismatch = 0;
+                foreach (DataGridViewRow row in grid.Rows) {
+                    if (row.IsNewRow) continue;
+                    var cells = row.Cells;
+                    var signal = new SignalRecord(Convert.ToString(cells[0].Value), Convert.ToString(cells[1].Value), Convert.ToString(cells[2].Value),
+                        Convert.ToString(cells[3].Value), Convert.ToString(cells[4].Value));
+                    count++;
+                    if (signal.Status == "Fit") fit++; else if (signal.Status == "Mismatch") mismatch++;
+                }
+                var summary = new FitSummary(fit, mismatch, count - fit - mismatch);
+                summaryLabel.Text = count + " signals: " + summary.Score + " (" + summary.Label + ")";
+            };
+            grid.CellValueChanged += (sender, e) => update(sender, e);
+            grid.RowsRemoved += (sender, e) => update(sender, e);
+            grid.UserAddedRow += (sender, e) => update(sender, e);
+            form.Load += update;
+            form.Controls.Add(grid); form.Controls.Add(summaryLabel);
+            Application.Run(form);
+        }
+    }
 }
